@@ -161,7 +161,7 @@ public class HudCameraScript : MonoBehaviour
             }
         }
         // When time runs out, counting at least one handled fare, dropped or missed, is marked as
-        // complete.
+        // complete; with none handled it is time up.
         if (levelTime < 0)
         {
             if (numberOfPassengers >= 1)
@@ -171,7 +171,7 @@ public class HudCameraScript : MonoBehaviour
             }
             else
             {
-                PlayerPrefs.SetString("GameOver", "GameOver");
+                PlayerPrefs.SetString("GameOver", "TimeUp");
             }
             Application.LoadLevel("Game Over");
         }
