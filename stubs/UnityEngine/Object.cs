@@ -17,7 +17,7 @@ namespace UnityEngine
         public static implicit operator bool(Object obj) => !ReferenceEquals(obj, null) && obj.Alive;
         public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || !a && !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public override bool Equals(object other) => other is Object o && this == o;
+        public override bool Equals(object other) => base.Equals(other);
         public override int GetHashCode() => base.GetHashCode();
 
         /// <summary>Copies a GameObject with its children and components, out of any parent.</summary>
