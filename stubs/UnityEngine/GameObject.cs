@@ -66,7 +66,7 @@ namespace UnityEngine
             return copy;
         }
 
-        static IEnumerable<GameObject> Active => Host.objects.Where(o => o && o.activeInHierarchy);
+        internal static IEnumerable<GameObject> Active => Host.objects.Where(o => o && o.activeInHierarchy);
         public static GameObject Find(string name) => Active.FirstOrDefault(o => o.name == name);
         public static GameObject FindGameObjectWithTag(string tag) => Active.FirstOrDefault(o => o.tag == tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Active.Where(o => o.tag == tag).ToArray();

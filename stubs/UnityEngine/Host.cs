@@ -56,7 +56,7 @@ namespace UnityEngine
         }
 
         internal static IEnumerable<T> Active<T>() =>
-            objects.Where(o => o && o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+            GameObject.Active.SelectMany(o => o.components.OfType<T>()).ToList();
 
         static void SendAll(string method)
         {
