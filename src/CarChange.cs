@@ -164,6 +164,14 @@ public class CarChange : MonoBehaviour {
             PlayerPrefs.SetInt("Vehicle3", 1);
             isLocked = true;
         }
+        if (activeObjectIdx == 3 && PlayerPrefs.GetInt("TotalEarning") >= Vehicle4Price)
+        {
+            PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle4Price);
+            buyBtn.SetActive(false);
+            ownedImage.SetActive(true);
+            PlayerPrefs.SetInt("Vehicle4", 1);
+            isLocked = true;
+        }
     }
     /// <summary>
     /// Resets to the owned state first, then locks again for the shown index if its key is 0, so a
@@ -187,6 +195,12 @@ public class CarChange : MonoBehaviour {
             isLocked = true;
         }
         if (activeObjectIdx == 2 && PlayerPrefs.GetInt("Vehicle3") == 0)
+        {
+            buyBtn.SetActive(true);
+            ownedImage.SetActive(false);
+            isLocked = true;
+        }
+        if (activeObjectIdx == 3 && PlayerPrefs.GetInt("Vehicle4") == 0)
         {
             buyBtn.SetActive(true);
             ownedImage.SetActive(false);
@@ -238,7 +252,7 @@ public class CarChange : MonoBehaviour {
         unlockDialog.SetActive(false);
     }
     /// <summary>
-    /// Stores a 1-based vehicle number; HudCameraScript reads it as values 1 to 3.
+    /// Stores a 1-based vehicle number; HudCameraScript reads it as values 1 to 4.
     /// </summary>
     public void NextBtnFun()
     {

@@ -82,8 +82,8 @@ public class HudCameraScript : MonoBehaviour
 
         rccSettings = new RCC_Settings();
 
-        // All three are hidden first, so only the vehicle picked on the selection screen ends up
-        // active; "Vehicle" 4 or above leaves Vehicle unset.
+        // The first three are hidden, then the vehicle picked on the selection screen (1 to 4) is
+        // shown and set as Vehicle; any other "Vehicle" value leaves it unset.
         Vehicles[0].SetActive(false); Vehicles[1].SetActive(false);	Vehicles[2].SetActive(false);
         if (PlayerPrefs.GetInt("Vehicle") == 1)
         {
@@ -99,6 +99,11 @@ public class HudCameraScript : MonoBehaviour
         {
             Vehicles[2].SetActive(true);
             Vehicle = Vehicles[2];
+        }
+        if (PlayerPrefs.GetInt("Vehicle") == 4)
+        {
+            Vehicles[3].SetActive(true);
+            Vehicle = Vehicles[3];
         }
         if (PlayerPrefs.GetInt("Music") == 0)
         {
@@ -160,11 +165,11 @@ public class HudCameraScript : MonoBehaviour
                 SceneManager.LoadScene("Game Over");
             }
         }
-        // When time runs out, counting at least one handled fare, dropped or missed, is marked as
-        // complete; with none handled it is time up.
+        // When time runs out, a level with at least one fare dropped is marked as complete; with
+        // none dropped it is time up.
         if (levelTime < 0)
         {
-            if (numberOfPassengers >= 1)
+            if (passengerDroppped >= 1)
             {
                 PlayerPrefs.SetString("GameOver", "LevelComplete");
                 PlayerPrefs.SetInt("Passenger", passengerDroppped);
@@ -260,7 +265,7 @@ public class HudCameraScript : MonoBehaviour
         numberOfPassengers++;
         dollarSign.GetComponent<Animation>().Play("Dolllar");
         Invoke("DollarSignScale", 2);
-        PlayerPrefs.SetInt("Passenger", numberOfPassengers);
+        PlayerPrefs.SetInt("Passenger", passengerDroppped + 1);
         earningText.text = " $ " + PlayerPrefs.GetInt("Earning") + " ";
         // The next fare gets 80 seconds or whatever level time is left if less; with 50 seconds
         // left it gets 50.

@@ -25,10 +25,10 @@ public class SmoothFollowArrow : MonoBehaviour {
 	void LateUpdate () {
 		
 		
-		// Looked up every frame, so a swapped player object is picked up; no "Player" object
-		// throws before the null check.
+		// Looked up every frame, so a swapped player object is picked up; with no "Player" object
+		// the camera stays where it is.
 		tempObj = GameObject.FindGameObjectWithTag ("Player");
-		target = tempObj.transform;
+		target = tempObj ? tempObj.transform : null;
 		if (!target)
 			return;
 		// side offsets the orbit angle, letting the camera sit off the bus's heading.

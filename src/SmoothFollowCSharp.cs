@@ -17,10 +17,10 @@ public class SmoothFollowCSharp : MonoBehaviour {
 	void LateUpdate () {
 		
 		
-		// Finding the player every frame throws if no object carries the "Player" tag, since the
-		// null check comes after.
+		// The player is found every frame; with no object carrying the "Player" tag the camera
+		// stays where it is.
 		tempObj = GameObject.FindGameObjectWithTag ("Player");
-		target = tempObj.transform;
+		target = tempObj ? tempObj.transform : null;
 		if (!target)
 			return;
 		float wantedRotationAngle = target.eulerAngles.y;

@@ -58,13 +58,20 @@ public class LevelTests
     }
 
     [Fact]
-    public void TheLevelTimeRunningOutIsTimeUpOrLevelCompleteWithAFareHandled()
+    public void TheLevelTimeRunningOutIsTimeUpOrLevelCompleteWithAFareDropped()
     {
         Play(1);
         Run("wait 199.8");
         Assert.Equal("Level1", Scene);
         Run("wait 0.2", "wait 0.1");
         Assert.True(Shown("Time Up") && !Shown("Game Over") && !Shown("Next"));
+
+        Play(4);
+        Run("drive 0 30", "wait 1", "wait 80");
+        Assert.True(Shown("Fare Missed"));
+        Run("wait 121", "wait 0.1");
+        Assert.True(Shown("Time Up") && !Shown("Level Complete") && !Shown("Next"));
+        Assert.Equal(4, PlayerPrefs.GetInt("UnlockedLevel"));
 
         Play(4);
         Run("drive 0 30", "wait 1", "drive 30 60", "wait 2");
