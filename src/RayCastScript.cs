@@ -36,11 +36,10 @@ public class RayCastScript : MonoBehaviour {
 
 	public void rayCastFunction(){
 
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
-		Vector3 dwnwrad = transform.TransformDirection(Vector3.forward );
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		// The ray points along local -up, so it only sees markers under the bus; with no hit,
 		// neither progress image is reset.
-		if (Physics.Raycast (transform.position, -fwd, out hit)) {
+		if (Physics.Raycast (transform.position, -up, out hit)) {
 			Debug.DrawLine( transform.position,hit.point,Color.red);
 			if (hit.collider.gameObject.tag == "PassengerStart"){
 				
@@ -122,7 +121,7 @@ public class RayCastScript : MonoBehaviour {
 	public void generatePassenger(){
 		// Expects the picked passenger at child 1, child 0; the clone swaps its enter AI for an
 		// exit AI and appears at the back door.
-		tempDropPassenger = (GameObject)Instantiate(tempPassenger.transform.GetChild(1).transform.GetChild(0).gameObject);
+		tempDropPassenger = Instantiate(tempPassenger.transform.GetChild(1).transform.GetChild(0).gameObject);
 		Destroy (tempDropPassenger.GetComponent<PassengerEnterAI> ());
 		tempDropPassenger.AddComponent<PassengerExitAI> ();
 		tempDropPassenger.transform.position = backDoor.transform.position;
