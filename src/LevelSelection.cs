@@ -70,7 +70,6 @@ public class LevelSelection : MonoBehaviour
         PlayerPrefs.SetInt("Level", 1);
         for (int i = 0; i < levelButton.Length; i++)
         {
-            int tempNumber = i + 1;
             levelButton[i].transform.localScale = new Vector3(1, 1, 1);
         }
     }

@@ -18,7 +18,6 @@ public class LevelSelectionButton : MonoBehaviour {
     /// </summary>
     public void GetName()
     {
-        string levelname = this.gameObject.name;
-        levelSelectionObj.LoadLevel(levelname);
+        levelSelectionObj.LoadLevel(gameObject.name);
     }
 }
