@@ -214,8 +214,7 @@ public class HudCameraScript : MonoBehaviour
     {
         for (int i = 0; i < passengersArray.Length; i++)
         {
-            Passenger passengerObj;
-            passengerObj = (Passenger)passengersArray[i].GetComponent("Passenger");
+            Passenger passengerObj = (Passenger)passengersArray[i].GetComponent("Passenger");
             if (passengerObj.isReached == true)
             {
                 passengersArray[i].gameObject.SetActive(false);
